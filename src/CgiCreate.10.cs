@@ -314,7 +314,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                 SendCGIText cgiText = new SendCGIText();
                 // All settings gathered above go out together as one CAM_ST2_H264_1 command. The
                 // command name is looked up from the same type.
-                cgiText.CGIType = CGI_TYPE.CAM_ST2_H264_1;
+                cgiText.CGIType = (int)CGI_TYPE.CAM_ST2_H264_1;
                 cgiText.CGIName = GetCgiName(CGI_TYPE.CAM_ST2_H264_1);
                 cgiText.CGIParm = CombainCGIParms(cgiParmTable);
                 // The command is only queued here. Sending happens elsewhere, through
@@ -614,7 +614,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             if (0 < cgiParmTable.Count)
             {
                 SendCGIText cgiText = new SendCGIText();
-                cgiText.CGIType = CGI_TYPE.CAM_ST3_H264_1;
+                cgiText.CGIType = (int)CGI_TYPE.CAM_ST3_H264_1;
                 cgiText.CGIName = GetCgiName(CGI_TYPE.CAM_ST3_H264_1);
                 cgiText.CGIParm = CombainCGIParms(cgiParmTable);
                 m_CgiSendTable.Add(cgiText);

@@ -408,7 +408,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (!String.IsNullOrEmpty((String)temp))
                             {
                                 // ホワイトバランス独キャラ(色温度) 色温度
-                                int retCT47 = CreateCGIParm((int)CGIPARM_ID.CT44, temp.ToString(), ref t);
+                                int retCT47 = CreateCGIParm((int)CGIPARM_ID.CT47, temp.ToString(), ref t);
                                 if ((int)ACS_ERROR.ACS_OK != retCT47)
                                 {
                                     // 処理終了
@@ -1614,9 +1614,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         // ライブ配信レート
                         t = null;
                         // This value is treated as a boxed int here and only null is filtered.
-                        if (m_ValueChangeFlag[(int)PARAMETER_POS.LIVE_FRAME_RATE] == true)
+                        if (m_ValueChangeFlag[(int)PARAMETER_POS.LIVE_RATE] == true)
                         {
-                            Object temp = m_PropertyValue[(int)PARAMETER_POS.LIVE_FRAME_RATE];
+                            Object temp = m_PropertyValue[(int)PARAMETER_POS.LIVE_RATE];
                             if (null != temp)
                             {
                                 int retCT143 = CreateCGIParm((int)CGIPARM_ID.CT143, (int)temp, ref t);
