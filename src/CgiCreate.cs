@@ -195,11 +195,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (temp != null && -1 != (int)temp)
                             {
                                 // ゲインアップ AGC設定
-                                int retC38 = CreateCGIParm((int)CGIPARM_ID.CT38, (int)temp, ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retC38)
+                                int retCT38 = CreateCGIParm((int)CGIPARM_ID.CT38, (int)temp, ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCT38)
                                 {
                                     // 処理終了
-                                    return retC38;
+                                    return retCT38;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -235,7 +235,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             // The value is a boxed int compared against IVA_SENTYO_VALUE.FIX.
                             Object temp = m_PropertyValue[(int)PARAMETER_POS.SHAT_GAIN];
                             Object tempCh;
-                            int retC38;
+                            int retCT39;
                             // A null value sends nothing, even though the flag is set.
                             if (null != temp)
                             {
@@ -248,25 +248,22 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                                     tempCh = m_PropertyValue[(int)PARAMETER_POS.IVA_D_SENS];
                                     // The string overload of CreateCGIParm is used because
                                     // IVA_D_SENS is passed as its text form.
-                                    retC38 = CreateCGIParm((int)CGIPARM_ID.CT39, tempCh.ToString(), ref t);
+                                    retCT39 = CreateCGIParm((int)CGIPARM_ID.CT39, tempCh.ToString(), ref t);
 
-                                    // The result is compared against literal 0 here, while other
-                                    // checks compare against ACS_ERROR.ACS_OK.
-                                    if (0 != retC38)
+                                    if ((int)ACS_ERROR.ACS_OK != retCT39)
                                     {
                                         // 処理終了
-                                        return retC38;
+                                        return retCT39;
                                     }
                                 }
                                 else
                                 {
                                     // シャッター・ゲインアップ(感度)
-                                    retC38 = CreateCGIParm((int)CGIPARM_ID.CT39, (int)temp, ref t);
-                                    // The result is compared against literal 0 here as well.
-                                    if (0 != retC38)
+                                    retCT39 = CreateCGIParm((int)CGIPARM_ID.CT39, (int)temp, ref t);
+                                    if ((int)ACS_ERROR.ACS_OK != retCT39)
                                     {
                                         // 処理終了
-                                        return retC38;
+                                        return retCT39;
                                     }
                                 }
                                 // 文字列リスト追加
@@ -527,11 +524,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (!String.IsNullOrEmpty((String)temp))
                             {
                                 // マスキング1 - 左下X
-                                int retC99 = CreateCGIParm((int)CGIPARM_ID.CT99, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retC99)
+                                int retCT99 = CreateCGIParm((int)CGIPARM_ID.CT99, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCT99)
                                 {
                                     // 処理終了
-                                    return retC99;
+                                    return retCT99;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -607,11 +604,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (!String.IsNullOrEmpty((String)temp))
                             {
                                 // マスキング2 - 左下X
-                                int retC187 = CreateCGIParm((int)CGIPARM_ID.CT187, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retC187)
+                                int retCT187 = CreateCGIParm((int)CGIPARM_ID.CT187, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCT187)
                                 {
                                     // 処理終了
-                                    return retC187;
+                                    return retCT187;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -707,11 +704,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (!String.IsNullOrEmpty((String)temp))
                             {
                                 // マスキング3 - 左下X
-                                int retC183 = CreateCGIParm((int)CGIPARM_ID.CT183, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retC183)
+                                int retCT183 = CreateCGIParm((int)CGIPARM_ID.CT183, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCT183)
                                 {
                                     // 処理終了
-                                    return retC183;
+                                    return retCT183;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -807,11 +804,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (!String.IsNullOrEmpty((String)temp))
                             {
                                 // マスキング4 - 左下X
-                                int retC202 = CreateCGIParm((int)CGIPARM_ID.CT202, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retC202)
+                                int retCT202 = CreateCGIParm((int)CGIPARM_ID.CT202, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCT202)
                                 {
                                     // 処理終了
-                                    return retC202;
+                                    return retCT202;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -927,7 +924,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             // changed.
                             Object temp = m_PropertyValue[(int)PARAMETER_POS.IVA_SENTYO];
                             Object tempCh;
-                            int retC38;
+                            int retCT92;
                             if (null != temp)
                             {
                                 // With the FIX mode, CT92 carries IVA_D_SENS as text, which
@@ -937,25 +934,25 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                                     // Off固定
                                     tempCh = m_PropertyValue[(int)PARAMETER_POS.IVA_D_SENS];
                                     // IVA1 および IVA2 感度
-                                    retC38 = CreateCGIParm((int)CGIPARM_ID.CT92, tempCh.ToString(), ref t);
+                                    retCT92 = CreateCGIParm((int)CGIPARM_ID.CT92, tempCh.ToString(), ref t);
 
                                     // A failure returns at once, as for the other parameters.
-                                    if ((int)ACS_ERROR.ACS_OK != retC38)
+                                    if ((int)ACS_ERROR.ACS_OK != retCT92)
                                     {
                                         // 処理終了
-                                        return retC38;
+                                        return retCT92;
                                     }
                                 }
                                 else
                                 {
                                     // IVA感度
-                                    retC38 = CreateCGIParm((int)CGIPARM_ID.CT92, (int)temp, ref t);
+                                    retCT92 = CreateCGIParm((int)CGIPARM_ID.CT92, (int)temp, ref t);
 
                                     // A failure returns at once, as for the other parameters.
-                                    if ((int)ACS_ERROR.ACS_OK != retC38)
+                                    if ((int)ACS_ERROR.ACS_OK != retCT92)
                                     {
                                         // 処理終了
-                                        return retC38;
+                                        return retCT92;
                                     }
                                 }
 
@@ -1149,7 +1146,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         // values. For example, searchIndex = 1 reads row 0.
                         int index = searchIndex - 1;                        
                         // One result variable is shared by every per-channel parameter below.
-                        int retCT100;
+                        int retCh;
                         // t is cleared before the first per-channel parameter.
                         t = null;
                         // IVA1のチャンネル処理
@@ -1160,12 +1157,12 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (null != temp)
                             {
                                 // IVA検知サイズ上限
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT82, (int)temp, ref t);
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT82, (int)temp, ref t);
                                 // A failure returns at once, as for the shared parameters.
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1182,11 +1179,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             if (null != temp)
                             {
                                 // IVA小物体判断下限
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT83, (int)temp, ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT83, (int)temp, ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1202,11 +1199,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             // The value must be stored as a string for this cast to succeed.
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT84, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT84, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1220,11 +1217,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_AREA_W_END_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT85, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT85, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1238,11 +1235,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_AREA_H_START_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT86, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT86, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1256,11 +1253,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_AREA_H_END_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT87, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT87, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1274,11 +1271,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_LINE_W_START_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT88, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT88, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1292,11 +1289,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_LINE_W_END_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT89, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT89, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1310,11 +1307,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_LINE_H_START_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT100, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT100, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1328,11 +1325,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_LINE_H_END_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT101, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT101, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
@@ -1346,11 +1343,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                             Object temp = m_PropertyValue_Ch[index, (int)PARAMETER_POS_CH.IVA_R_SENS_CH];
                             if (!String.IsNullOrEmpty((String)temp))
                             {
-                                retCT100 = CreateCGIParm((int)CGIPARM_ID.CT118, temp.ToString(), ref t);
-                                if ((int)ACS_ERROR.ACS_OK != retCT100)
+                                retCh = CreateCGIParm((int)CGIPARM_ID.CT118, temp.ToString(), ref t);
+                                if ((int)ACS_ERROR.ACS_OK != retCh)
                                 {
                                     // 処理終了
-                                    return retCT100;
+                                    return retCh;
                                 }
                                 // 文字列リスト追加
                                 parmArray.Add(t);
