@@ -139,12 +139,12 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         // unchanged settings never reach the device.
                         if (m_ValueChangeFlag[(int)PARAMETER_POS.SET_INF_LIGHT] == true)
                         {
-                            // Values in this group are boxed ints. -1 is treated as "no valid
-                            // choice" and skipped, and a value of another boxed type would throw
+                            // Values in this group are boxed ints. ENU_INIT_VAL (-1) is treated as "no
+                            // valid choice" and skipped, and a value of another boxed type would throw
                             // on the (int) cast.
                             object temp = m_PropertyValue[(int)PARAMETER_POS.SET_INF_LIGHT];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // 赤外線ライト OSD設定
                                 int retCT52 = CreateCGIParm((int)CGIPARM_ID.CT52, (int)temp, ref t);
@@ -171,7 +171,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.GENZO];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // 現像 環境設定
                                 int retCT36 = CreateCGIParm((int)CGIPARM_ID.CT36, (int)temp, ref t);
@@ -192,7 +192,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.GAIN_ABC];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // ゲインアップ AGC設定
                                 int retCT38 = CreateCGIParm((int)CGIPARM_ID.CT38, (int)temp, ref t);
@@ -213,7 +213,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.EXPO_AE];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // 露出 自動設定
                                 int retCT59 = CreateCGIParm((int)CGIPARM_ID.CT59, (int)temp, ref t);
@@ -277,7 +277,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.DGAIN_SENS];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // デジタルゲイン設定
                                 int retCT40 = CreateCGIParm((int)CGIPARM_ID.CT40, (int)temp, ref t);
@@ -298,7 +298,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.IRIS];
                             // 値変更、かつ、値が妥当の場合のみ、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // 光学絞り設定
                                 int retCT41 = CreateCGIParm((int)CGIPARM_ID.CT41, (int)temp, ref t);
@@ -319,7 +319,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                         {
                             object temp = m_PropertyValue[(int)PARAMETER_POS.WHITE_BALANCE];
                             // 値変更、かつ値が妥当の場合、CGI電文を作成
-                            if (temp != null && -1 != (int)temp)
+                            if (temp != null && PropertyParm.ENU_INIT_VAL != (int)temp)
                             {
                                 // ホワイトバランス モード
                                 int retCT43 = CreateCGIParm((int)CGIPARM_ID.CT43, (int)temp, ref t);
