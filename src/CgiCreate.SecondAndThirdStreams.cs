@@ -22,7 +22,6 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // this list is dropped, and nothing is queued for this stream.
             List<string> cgiParmTable = new List<string>();
             int ret;
-            parm = null;
 
             // フレームレート
             if (m_ValueChangeFlag[(int)TableNoH264.FPS_INT_GW] == IsChanged)
@@ -334,7 +333,6 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             string parm = null;
             List<string> cgiParmTable = new List<string>();
             int ret;
-            parm = null;
 
             // フレームレート
             if (m_ValueChangeFlag[(int)TableNoH264.FPS_INT_GW_SET2] == IsChanged)

@@ -133,7 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <param name="model"></param>
         /// <param name="camera"></param>
         /// <returns></returns>
-        public bool GetDeviceClass(int model, Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.eSaDeviceKinds deviceType, ref DevSettingData camera)
+        public bool GetDeviceClass(int model, eSaDeviceKinds deviceType, ref DevSettingData camera)
         {
 
             // For the recorder kind, only the RecorderType bound is checked. Any other device kind
@@ -275,10 +275,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             }
             else
             {
-                Dictionary<int, List<int>> m_VersionInfo = m_FirmverupCombination_999[devVersion];
+                Dictionary<int, List<int>> versionInfo = m_FirmverupCombination_999[devVersion];
                 // This hands out the stored list itself, so changes the caller makes to it also
                 // change the shared table.
-                versionList = m_VersionInfo[desigVersion];
+                versionList = versionInfo[desigVersion];
                 return true;
             }
         }
@@ -293,8 +293,8 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             }
             else
             {
-                Dictionary<int, List<int>> m_VersionInfo = m_FirmverupCombination_40x[devVersion];
-                versionList = m_VersionInfo[desigVersion];
+                Dictionary<int, List<int>> versionInfo = m_FirmverupCombination_40x[devVersion];
+                versionList = versionInfo[desigVersion];
                 return true;
             }
         }

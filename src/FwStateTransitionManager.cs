@@ -373,13 +373,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             if (m_FwStateTransitionDatas != null)
             {
                 //数が少ない順に並べと…
-                Func<List<eVersionTypeNo>, int> Func;
-                Func = ListOrderByCount;
-
                 // OrderBy is a stable sort, so routes of equal length keep the order the
                 // depth-first search found them in, which follows the order of the transition
                 // table lists.
-                foreach (var noList in new List<List<eVersionTypeNo>>(m_FwStateTransitionDatas.OrderBy(Func)))
+                foreach (var noList in m_FwStateTransitionDatas.OrderBy(ListOrderByCount))
                 {
                     routesDatas.Add(GetFwVersionDatas(versionDic, noList));
                 }
@@ -563,16 +560,15 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                 {
                     // The Up table is tried first. The Down table is tried only if Up has no such
                     // edge, and Up is the fallback if neither lists the pair.
-                    eVersionUpDownType retD = GetUpDownTypeByTable(fwStateTransitionDataDic, eVersionUpDownType.Up, fromNo, toNo);
-                    if (retD == eVersionUpDownType.Default)
+                    eVersionUpDownType retUp = GetUpDownTypeByTable(fwStateTransitionDataDic, eVersionUpDownType.Up, fromNo, toNo);
+                    if (retUp == eVersionUpDownType.Default)
                     {
-                        eVersionUpDownType retU = GetUpDownTypeByTable(fwStateTransitionDataDic, eVersionUpDownType.Down, fromNo, toNo);
-                        eVersionUpDownType retUpDown = (retU != eVersionUpDownType.Default ? retU : eVersionUpDownType.Up);
-                        return retUpDown;
+                        eVersionUpDownType retDown = GetUpDownTypeByTable(fwStateTransitionDataDic, eVersionUpDownType.Down, fromNo, toNo);
+                        return retDown != eVersionUpDownType.Default ? retDown : eVersionUpDownType.Up;
                     }
                     else //遷移可能
                     {
-                        return retD;
+                        return retUp;
                     }
                 }
             }
@@ -622,10 +618,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <returns></returns>
         static private eVersionTypeNo GetVersionTypeNo(DevSettingData.eFirmUploadType firmUpLoadType, string strVersion, ref double dVersion)
         {
-            double ret = GetVersionByStr(strVersion);
-            dVersion = ret;
+            dVersion = GetVersionByStr(strVersion);
 
-            FwVersionData fwVersionData = GetFwVersionData(firmUpLoadType, ret);
+            FwVersionData fwVersionData = GetFwVersionData(firmUpLoadType, dVersion);
             return fwVersionData == null ? eVersionTypeNo.Default : fwVersionData.No;
         }
 
